@@ -116,7 +116,7 @@ public class JobTests : Play {
 	[Fact]
 	public void Ammo_GreysAShotAndReloads(){
 		Start(0, 1);
-		Transform icons = Screen(3).GetChild(0);
+		Transform icons = GamePlayScr(3).GetChild(0);
 		Fire();
 		Assert.Equal(4, M.remBullate);
 		Assert.Equal(Color.gray, icons.GetChild(4).GetComponent<Image>().color);
@@ -124,12 +124,12 @@ public class JobTests : Play {
 		for(int i = 0; i < 4; i++)
 			Fire();
 		Assert.Equal(0, M.remBullate);
-		Assert.True(Screen(4).gameObject.activeSelf);
+		Assert.True(GamePlayScr(4).gameObject.activeSelf);
 		Run(49);
 		Assert.Equal(0, M.remBullate);
 		Run(1);
 		Assert.Equal(5, M.remBullate);
-		Assert.False(Screen(4).gameObject.activeSelf);
+		Assert.False(GamePlayScr(4).gameObject.activeSelf);
 		Assert.Equal(Color.white, icons.GetChild(0).GetComponent<Image>().color);
 	}
 
@@ -145,7 +145,7 @@ public class JobTests : Play {
 		Assert.Equal(bullet.Find("BCam"), mTPC.lookAtPos);
 		Assert.Equal(0, opp.GetComponent<Animator>().speed);
 		Assert.Equal(0.1f, Opponent.GetChild(2).GetComponent<Animator>().speed);
-		Assert.False(Screen(0).gameObject.activeSelf);
+		Assert.False(GamePlayScr(0).gameObject.activeSelf);
 		Assert.True(Player.transform.GetChild(0).GetChild(0).gameObject.activeSelf);
 		Run(100);
 		Assert.True(Vector3.Distance(GameObject.Find("PlayerCamera").transform.position, mTPC.lookAtPos.position) < 1);
@@ -174,14 +174,14 @@ public class JobTests : Play {
 		Start(0, 1);
 		Player.PauseScreen(0);
 		Assert.Equal(7, M.GameScreen);
-		Assert.True(Screen(6).gameObject.activeSelf);
+		Assert.True(GamePlayScr(6).gameObject.activeSelf);
 		int life = M.PLAYERLIFE;
 		Vector3 car = Opponent.GetChild(1).position;
 		Run(10);
 		Assert.Equal(life, M.PLAYERLIFE);
 		Assert.Equal(car, Opponent.GetChild(1).position);
 		Player.PauseScreen(1);
-		Assert.False(Screen(6).gameObject.activeSelf);
+		Assert.False(GamePlayScr(6).gameObject.activeSelf);
 		Run(1);
 		Assert.Equal(life - 1, M.PLAYERLIFE);
 		Assert.NotEqual(car, Opponent.GetChild(1).position);

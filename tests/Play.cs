@@ -26,7 +26,7 @@ public abstract class Play {
 
 	protected static Player Player { get { return GameObject.Find("Player").GetComponent<Player>(); } }
 	protected static Transform Opponent { get { return GameObject.Find("Opponent").transform; } }
-	protected static Transform Screen(int child){ return GameObject.Find("GamePlayScr").transform.GetChild(child); }
+	protected static Transform GamePlayScr(int child){ return GameObject.Find("GamePlayScr").transform.GetChild(child); }
 
 	// The middle of the target's collider.
 	protected static Vector3 Center(Transform target){
