@@ -17,6 +17,7 @@ public class Bullate : MonoBehaviour {
 	}
 
 	void OnDestroy() {
-		M.KillOpponet = M.NombureOfOpponetKill ;
+		if(tag == "bullate")
+			M.KillOpponet = M.NombureOfOpponetKill ;
 	}
 }

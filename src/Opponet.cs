@@ -95,8 +95,8 @@ public class Opponet : MonoBehaviour {
 	}
 
 	void Fire(Transform tranforn){
-		GameObject bullet = GameObject.Find("Player").GetComponent<Player>().bulletPrefab;
-		GameObject bulletInstance = (GameObject)Instantiate(bullet.GetComponent<Player>().bulletPrefab,tranforn.position,Quaternion.LookRotation(bullet.transform.position));
+		GameObject bullet = GameObject.Find("Player");
+		GameObject bulletInstance = (GameObject)Instantiate(bullet.GetComponent<Player>().bulletPrefab,tranforn.position,Quaternion.LookRotation(bullet.transform.position-tranforn.position));
 		bulletInstance.GetComponent<Rigidbody>().velocity = bulletInstance.transform.forward * 10;
 		bulletInstance.tag = "oppBullate";
 		Destroy(bulletInstance,5.0f);  

@@ -180,7 +180,7 @@ public class Player : MonoBehaviour {
 		
 			if(M.PLAYERLIFE>0){
 				// Life drains every frame; Fire doubles the rate on the first shot.
-				M.PLAYERLIFE-=M.PLAYERLIFEDEC;
+				M.PLAYERLIFE-=Mathf.Min(M.PLAYERLIFEDEC,M.PLAYERLIFE);
 			}
 
 		}
@@ -305,7 +305,7 @@ public class Player : MonoBehaviour {
 				if(hit.transform.GetComponent<Car>().setLifeFire()>0){
 					return false;
 				}
-				else  {
+				else if(M.KillOpponet<M.NombureOfOpponetKill) {
 						M.KillOpponet++;	
 				}
 			}

@@ -118,6 +118,7 @@ namespace UnityEngine {
 		internal static float Clamp(float value, float min, float max) { return Math.Max(min, Math.Min(max, value)); }
 		internal static float Clamp01(float value) { return Clamp(value, 0, 1); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+		public static int Min(int a, int b) { return Math.Min(a, b); }
 	}
 
 	public static class Random {

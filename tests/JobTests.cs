@@ -167,6 +167,10 @@ public class JobTests : Play {
 		M.PLAYERLIFE = 3;
 		Run(5);
 		Assert.Equal(0, M.PLAYERLIFE);
+		M.PLAYERLIFE = 15;
+		Fire();
+		Run(1);
+		Assert.Equal(0, M.PLAYERLIFE);
 	}
 
 	[Fact]
@@ -223,6 +227,9 @@ public class JobTests : Play {
 		Run(40);
 		Assert.Equal(1, M.KillOpponet);
 		Assert.Null(car.GetChild(0).GetChild(1).GetChild(0).GetComponent<Animator>());
+		Aim(Center(car));
+		Fire();
+		Assert.Equal(1, M.KillOpponet);
 		Vector3 stopped = car.position;
 		GameObject bullet = Object.Instantiate(Player.bulletPrefab, stopped, Quaternion.identity);
 		Run(1);
